@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class MoveGun : MonoBehaviour {
+
+
+	public float PlayerSpeed;
+	private float rotationZ;
+	private float rotationy;
+	private float sensitivityZ = 2f; 
+
+
+	
+	/// <summary>
+	/// Rotates the gun from the axis inputs, clamping Z to -5..35 and Y to -130..-30 degrees;
+	/// Update is empty, so this never runs.
+	/// </summary>
+	void lockedRotation()
+	{
+		rotationZ +=Input.GetAxis ("Vertical") *sensitivityZ;
+		rotationy +=Input.GetAxis ("Horizontal") *sensitivityZ;
+		rotationZ =Mathf.Clamp (rotationZ, -5f,35f);
+		rotationy =Mathf.Clamp (rotationy, -130f,-30f);
+		transform.localEulerAngles=new Vector3(transform.localEulerAngles.x,transform.localEulerAngles.y,rotationZ);
+		transform.localEulerAngles=new Vector3(transform.localEulerAngles.x,rotationy,transform.localEulerAngles.z);
+	}
+	
+	
+	void Update () 
+	{
+		
+	}
+	
+}
