@@ -62,8 +62,8 @@ public class CursorMovement : MonoBehaviour {
 	{
 		screenPoint =Camera.main.WorldToScreenPoint (gameObject.transform.position);
 		
-		// offset is computed but the drag below does not apply it, so the crosshair centre jumps
-		// to the finger.
+		// offset keeps the grab point's distance from the crosshair, so the drag below moves it with
+		// the finger.
 		offset = gameObject.transform.position -Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y ,screenPoint.z));
 		// The first touch on the crosshair hides the start hint.
 		startHelp.SetActive(false);
@@ -81,7 +81,7 @@ public class CursorMovement : MonoBehaviour {
 		
 		curPosition = Camera.main.ScreenToWorldPoint(aa);
 		
-		transform.position = curPosition;
+		transform.position = curPosition + offset;
 		
 	}
 }

@@ -11,8 +11,7 @@ public class MoveGun : MonoBehaviour {
 
 	
 	/// <summary>
-	/// Rotates the gun from the axis inputs, clamping Z to -5..35 and Y to -130..-30 degrees;
-	/// Update is empty, so this never runs.
+	/// Rotates the gun from the axis inputs, clamping Z to -5..35 and Y to -130..-30 degrees.
 	/// </summary>
 	void lockedRotation()
 	{
@@ -27,7 +26,7 @@ public class MoveGun : MonoBehaviour {
 	
 	void Update () 
 	{
-		
+		lockedRotation();
 	}
 	
 }

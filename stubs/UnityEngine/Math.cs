@@ -15,6 +15,7 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 
 		/// <summary>Moves current toward target by at most maxDistanceDelta, stopping on it.</summary>
