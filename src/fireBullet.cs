@@ -95,6 +95,7 @@ public class fireBullet : MonoBehaviour {
 			gunload.Play();
 			b=0;
 			i=0;
+			timeC=0f;
 			isResetArray=false;
 		}
 	}

@@ -283,6 +283,16 @@ public class JobTests
 	public void GameEndsThreeSecondsAfterTheSixthShot()
 	{
 		Round();
+		var hurdle = Part("hurdle");
+		Aim(hurdle);
+		for (int k = 0; k < 5; k++)
+			Fire();
+		Run("wait 2.5");
+		// A sixth shot at a head reloads within its 3 s, and the next sixth shot has its full 3 s again.
+		Aim(Part("head"));
+		Fire();
+		Run("wait 1");
+		Aim(hurdle);
 		for (int k = 0; k < 6; k++)
 			Fire();
 		Run("wait 2.8");
