@@ -134,10 +134,12 @@ public class fireBullet : MonoBehaviour {
 		}
 		print("Printing FingerCount out of Cond  "+fingerCount);
 		
-		// Two taps within the window fire once; taps on the fire or pause buttons count too.
-		if(fingerCount==2)
+		// Two taps within the window fire once, or nothing with no ammo left; taps on the fire or pause buttons
+		// count too.
+		if(fingerCount>=2)
 		{
 			isFire=true;
+			fingerCount=0;
 		}
 		// i<6 caps shots at six, so b never indexes past ball[5].
 		if (isFire && i<6)
@@ -154,7 +156,6 @@ public class fireBullet : MonoBehaviour {
 			gb.transform.position=gun.transform.position;
 			i++;
 			isFire=false;
-			fingerCount=0;
 		}
 		
 	}

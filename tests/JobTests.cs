@@ -291,10 +291,12 @@ public class JobTests
 		// A sixth shot at a head reloads within its 3 s, and the next sixth shot has its full 3 s again.
 		Aim(Part("head"));
 		Fire();
-		Run("wait 1");
+		// Double taps while it flies, with no ammo left, fire nothing, then or after the reload.
+		Assert.DoesNotContain("bullet(Clone): appears", Fire() + Fire() + Run("wait 1"));
 		Aim(hurdle);
 		for (int k = 0; k < 6; k++)
 			Fire();
+		Assert.Equal(6, fireBullet.i);
 		Run("wait 2.8");
 		Assert.False(Shown("game over"));
 		Run("wait 0.3");
