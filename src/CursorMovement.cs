@@ -34,25 +34,21 @@ public class CursorMovement : MonoBehaviour {
 	
 	void Update ()
 	{
-		Vector3 cin=transform.position;
 		// The left limit is tested with >= and the right with <=, so leLim must lie to the right
 		// of riLim for this to push inward; same for upLim above dnLim.
-		if(cin.x>=leLim.transform.position.x)
+		if(transform.position.x>=leLim.transform.position.x)
 		{
 			 transform.position= new Vector3(transform.position.x-0.1f,transform.position.y,transform.position.z);
 		}
-		Vector3 bsn=transform.position;
-		if(bsn.x<=riLim.transform.position.x)
+		if(transform.position.x<=riLim.transform.position.x)
 		{
 			transform.position= new Vector3(transform.position.x+0.1f,transform.position.y,transform.position.z);
 		}
-		Vector3 cmn=transform.position;
-		if(cmn.y>=upLim.transform.position.y)
+		if(transform.position.y>=upLim.transform.position.y)
 		{
 			 transform.position= new Vector3(transform.position.x,transform.position.y-0.1f,transform.position.z);
 		}
-		Vector3 dmn=transform.position;
-		if(dmn.y<=dnLim.transform.position.y)
+		if(transform.position.y<=dnLim.transform.position.y)
 		{
 			transform.position= new Vector3(transform.position.x,transform.position.y+0.1f,transform.position.z);
 		}
@@ -72,14 +68,13 @@ public class CursorMovement : MonoBehaviour {
 	
 	void OnMouseDrag ()
 	{
-		Vector3 aa, curPosition;
-		Vector3 cp = Input.mousePosition;
+		Vector3 curScreenPoint, curPosition;
 		
 		// Keeps the crosshair's original screen depth so ScreenToWorldPoint returns a point in the
 		// same plane.
-		aa = new Vector3 (cp.x, Input.mousePosition.y, screenPoint.z);
+		curScreenPoint = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 		
-		curPosition = Camera.main.ScreenToWorldPoint(aa);
+		curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint);
 		
 		transform.position = curPosition + offset;
 		
