@@ -13,14 +13,13 @@ public class fireBullet : MonoBehaviour {
 	public GameObject[] ball=new GameObject[6];
 	public static bool isMove=false;
 	public static bool isCursPos;
-	private GameObject gb;
+	private GameObject bullet;
 	
 	public static bool isResetArray;
 	/// <summary>
-	/// b indexes the six ammo icons; the static i counts shots fired, and both return to 0 on
-	/// reload.
+	/// ballIndex indexes the six ammo icons and shotsFired counts shots; both return to 0 on reload.
 	/// </summary>
-	public static int b;
+	public static int ballIndex;
 	public GameObject replay;
 	public UnityEngine.UI.Text timertext;
 	public GameObject main;
@@ -31,7 +30,7 @@ public class fireBullet : MonoBehaviour {
 
 	public AudioSource gunload;
 
-	public static int i;
+	public static int shotsFired;
 	private float timeC;
 	private float nextTapTime;
 	private int tt;
@@ -46,8 +45,8 @@ public class fireBullet : MonoBehaviour {
 		isCursPos=false;
 		nextTapTime=0f;
 		timeleft=60f;
-		b=0;
-		i=0;
+		ballIndex=0;
+		shotsFired=0;
 	}
 	
 	// Update is called once per frame
@@ -59,7 +58,7 @@ public class fireBullet : MonoBehaviour {
 		timertext.text = "Time Left:  " + Mathf.RoundToInt(timeleft);
 		resetArray();
 		// After the sixth shot there are 3 seconds for a head hit to reload before the game ends.
-		if(i==6)
+		if(shotsFired==6)
 		{
 			timeC+=Time.deltaTime;
 			if(timeC>3f)
@@ -86,15 +85,13 @@ public class fireBullet : MonoBehaviour {
 	{
 		if(isResetArray==true)
 		{
-			// This loop's local i shadows the static shot counter, which is reset separately
-			// below.
 			for(int i=0;i<6;i++)
 			{
 				ball[i].SetActive(true);
 			}
 			gunload.Play();
-			b=0;
-			i=0;
+			ballIndex=0;
+			shotsFired=0;
 			timeC=0f;
 			isResetArray=false;
 		}
@@ -141,20 +138,20 @@ public class fireBullet : MonoBehaviour {
 			isFire=true;
 			fingerCount=0;
 		}
-		// i<6 caps shots at six, so b never indexes past ball[5].
-		if (isFire && i<6)
+		// shotsFired<6 caps shots at six, so ballIndex never indexes past ball[5].
+		if (isFire && shotsFired<6)
 		{
-			ball[b].SetActive(false);
-			b++;
+			ball[ballIndex].SetActive(false);
+			ballIndex++;
 			isMove=true;
 			isCursPos=true;
 			// This empty GameObject is overwritten by the Instantiate below and remains in the
 			// scene.
-			gb=new GameObject();
+			bullet=new GameObject();
 			Debug.Log("Instantiating Bullets");
-			gb=(GameObject)Instantiate(bult);
-			gb.transform.position=gun.transform.position;
-			i++;
+			bullet=(GameObject)Instantiate(bult);
+			bullet.transform.position=gun.transform.position;
+			shotsFired++;
 			isFire=false;
 		}
 		

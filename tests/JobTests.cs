@@ -221,7 +221,7 @@ public class JobTests
 		Aim(new Vector3(0, 3, 0));
 		for (int k = 0; k < 6; k++)
 			Fire();
-		Assert.Equal(6, fireBullet.i);
+		Assert.Equal(6, fireBullet.shotsFired);
 		Assert.False(Shown("ammo 6"));
 	}
 
@@ -296,7 +296,7 @@ public class JobTests
 		Aim(hurdle);
 		for (int k = 0; k < 6; k++)
 			Fire();
-		Assert.Equal(6, fireBullet.i);
+		Assert.Equal(6, fireBullet.shotsFired);
 		Run("wait 2.8");
 		Assert.False(Shown("game over"));
 		Run("wait 0.3");
