@@ -22,14 +22,12 @@ public class Home : MonoBehaviour {
 	void OnMouseDown()
 	{
 		homemus.Play ();
-		GameObject go=transform.gameObject;
-		go.transform.localScale=new Vector3(go.transform.localScale.x-0.05f,go.transform.localScale.y-0.05f,go.transform.localScale.z);
+		transform.localScale=new Vector3(transform.localScale.x-0.05f,transform.localScale.y-0.05f,transform.localScale.z);
 	}
 	
 	void OnMouseUp()
 	{
-		GameObject go=transform.gameObject;
-		go.transform.localScale=new Vector3(go.transform.localScale.x+0.05f,go.transform.localScale.y+0.05f,go.transform.localScale.z);
+		transform.localScale=new Vector3(transform.localScale.x+0.05f,transform.localScale.y+0.05f,transform.localScale.z);
 		restart.SetActive(false);
 		// timeleft is static and outlives the scene, so it is reset before loading.
 		fireBullet.timeleft=60f;

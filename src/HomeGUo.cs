@@ -9,14 +9,12 @@ public class HomeGUo : MonoBehaviour {
 	void OnMouseDown()
 	{
 		hmemusic.Play ();
-		GameObject go=transform.gameObject;
-		go.transform.localScale=new Vector3(go.transform.localScale.x-0.05f,go.transform.localScale.y-0.05f,go.transform.localScale.z);
+		transform.localScale=new Vector3(transform.localScale.x-0.05f,transform.localScale.y-0.05f,transform.localScale.z);
 	}
 	
 	void OnMouseUp()
 	{
-		GameObject go=transform.gameObject;
-		go.transform.localScale=new Vector3(go.transform.localScale.x+0.05f,go.transform.localScale.y+0.05f,go.transform.localScale.z);
+		transform.localScale=new Vector3(transform.localScale.x+0.05f,transform.localScale.y+0.05f,transform.localScale.z);
 		fireBullet.timeleft=60f;
 		// timeScale persists across scene loads; left at 0, the new scene would stay frozen.
 		Time.timeScale=1f;

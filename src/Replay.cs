@@ -14,8 +14,7 @@ public class Replay : MonoBehaviour {
 	void OnMouseDown()
 	{
 		msp.Play ();
-		GameObject go=transform.gameObject;
-		go.transform.localScale=new Vector3(go.transform.localScale.x-0.05f,go.transform.localScale.y-0.05f,go.transform.localScale.z);
+		transform.localScale=new Vector3(transform.localScale.x-0.05f,transform.localScale.y-0.05f,transform.localScale.z);
 	}
 	
 	void OnMouseUp()

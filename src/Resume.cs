@@ -11,8 +11,7 @@ public class Resume : MonoBehaviour {
 	void OnMouseDown()
 	{
 		resmusic.Play ();
-		GameObject go=transform.gameObject;
-		go.transform.localScale=new Vector3(go.transform.localScale.x-0.05f,go.transform.localScale.y-0.05f,go.transform.localScale.z);
+		transform.localScale=new Vector3(transform.localScale.x-0.05f,transform.localScale.y-0.05f,transform.localScale.z);
 	}
 	
 	/// <summary>
@@ -20,8 +19,7 @@ public class Resume : MonoBehaviour {
 	/// </summary>
 	void OnMouseUp()
 	{
-		GameObject go=transform.gameObject;
-		go.transform.localScale=new Vector3(go.transform.localScale.x+0.05f,go.transform.localScale.y+0.05f,go.transform.localScale.z);
+		transform.localScale=new Vector3(transform.localScale.x+0.05f,transform.localScale.y+0.05f,transform.localScale.z);
 		// Must be restored because ResumePopup sets it to 0 and it stays 0 until changed.
 		Time.timeScale=1f;
 		ResumePopup.isPause=false;

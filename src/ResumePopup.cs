@@ -24,8 +24,7 @@ public class ResumePopup : MonoBehaviour {
 	void OnMouseDown()
 	{
 		musicps.Play ();
-		GameObject go=transform.gameObject;
-		go.transform.localScale=new Vector3(go.transform.localScale.x-0.05f,go.transform.localScale.y-0.05f,go.transform.localScale.z);
+		transform.localScale=new Vector3(transform.localScale.x-0.05f,transform.localScale.y-0.05f,transform.localScale.z);
 		
 	}
 	
@@ -35,8 +34,7 @@ public class ResumePopup : MonoBehaviour {
 	/// </summary>
 	void OnMouseUp()
 	{
-		GameObject go=transform.gameObject;
-		go.transform.localScale=new Vector3(go.transform.localScale.x+0.05f,go.transform.localScale.y+0.05f,go.transform.localScale.z);
+		transform.localScale=new Vector3(transform.localScale.x+0.05f,transform.localScale.y+0.05f,transform.localScale.z);
 		// With timeScale 0, deltaTime is 0, so the timer and the bullet movement stop while
 		// OnMouse events keep working.
 		Time.timeScale=0;

@@ -22,8 +22,7 @@ public class SetActive : MonoBehaviour {
 	void OnMouseDown()
 	{
 		plmusic.Play ();
-		GameObject go=transform.gameObject;
-		go.transform.localScale=new Vector3(go.transform.localScale.x-0.05f,go.transform.localScale.y-0.05f,go.transform.localScale.z);
+		transform.localScale=new Vector3(transform.localScale.x-0.05f,transform.localScale.y-0.05f,transform.localScale.z);
 	}
 	
 	/// <summary>
@@ -32,8 +31,7 @@ public class SetActive : MonoBehaviour {
 	/// </summary>
 	void OnMouseUp()
 	{
-		GameObject go=transform.gameObject;
-		go.transform.localScale=new Vector3(go.transform.localScale.x+0.05f,go.transform.localScale.y+0.05f,go.transform.localScale.z);
+		transform.localScale=new Vector3(transform.localScale.x+0.05f,transform.localScale.y+0.05f,transform.localScale.z);
 		fireBullet.timeleft=60f;
 		main.SetActive (true);
 		ply.SetActive (false);

@@ -14,17 +14,15 @@ public class replay1 : MonoBehaviour
 
     void OnMouseDown(){
         repmus.Play ();
-        GameObject dim = this.gameObject;
-        dim.transform.localScale = new Vector3(dim.transform.localScale.x-0.05f, dim.transform.localScale.y-0.05f, dim.transform.localScale.z);
+        transform.localScale = new Vector3(transform.localScale.x-0.05f, transform.localScale.y-0.05f, transform.localScale.z);
 
 
     }
     void OnMouseUp(){
         
-        GameObject dim = this.gameObject;
         // Adding back the 0.05 removed on press restores the original size only if each press is
         // matched by a release.
-        dim.transform.localScale = new Vector3(dim.transform.localScale.x+0.05f, dim.transform.localScale.y+0.05f, dim.transform.localScale.z);
+        transform.localScale = new Vector3(transform.localScale.x+0.05f, transform.localScale.y+0.05f, transform.localScale.z);
         // Play may have been paused with timeScale 0, so it is reset before reloading.
         Time.timeScale = 1f;
         Application.LoadLevel (Application.loadedLevel);
