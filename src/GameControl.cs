@@ -8,14 +8,14 @@ public class GameControl : MonoBehaviour {
 
 	public static bool isspawn;
 	public static bool isAnimationRunning;
-	private int i;
+	private int current;
 	public GameObject[] array= new GameObject[6];
 
 	// Use this for initialization
 	void Start () 
 	{
 		isAnimationRunning=true;
-		array[i].SetActive (true);
+		array[current].SetActive (true);
 		
 		
 	}
@@ -33,16 +33,16 @@ public class GameControl : MonoBehaviour {
 		{
 			if(isspawn==true)
 			{
-				int temp=i;
+				int temp=current;
 				// Range(0,6) yields 0 to 5; the same index may come up again, leaving the same
 				// target shown.
-				i= Random.Range(0,6);
+				current= Random.Range(0,6);
 				
 			
 				// The old target is hidden before the new one is shown so that a repeat index
 				// stays visible.
 				array[temp].SetActive(false);
-				array[i].SetActive(true);
+				array[current].SetActive(true);
 			
 			
 				isspawn=false;

@@ -5,8 +5,8 @@ public class MoveGun : MonoBehaviour {
 
 	public float PlayerSpeed;
 	private float rotationZ;
-	private float rotationy;
-	private float sensitivityZ = 2f; 
+	private float rotationY;
+	private float sensitivity = 2f; 
 
 
 	
@@ -15,12 +15,12 @@ public class MoveGun : MonoBehaviour {
 	/// </summary>
 	void lockedRotation()
 	{
-		rotationZ +=Input.GetAxis ("Vertical") *sensitivityZ;
-		rotationy +=Input.GetAxis ("Horizontal") *sensitivityZ;
+		rotationZ +=Input.GetAxis ("Vertical") *sensitivity;
+		rotationY +=Input.GetAxis ("Horizontal") *sensitivity;
 		rotationZ =Mathf.Clamp (rotationZ, -5f,35f);
-		rotationy =Mathf.Clamp (rotationy, -130f,-30f);
+		rotationY =Mathf.Clamp (rotationY, -130f,-30f);
 		transform.localEulerAngles=new Vector3(transform.localEulerAngles.x,transform.localEulerAngles.y,rotationZ);
-		transform.localEulerAngles=new Vector3(transform.localEulerAngles.x,rotationy,transform.localEulerAngles.z);
+		transform.localEulerAngles=new Vector3(transform.localEulerAngles.x,rotationY,transform.localEulerAngles.z);
 	}
 	
 	
